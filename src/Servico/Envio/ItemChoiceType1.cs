@@ -1,0 +1,20 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using Evvinor.Business.DFe.Xml;
+
+namespace Evvinor.SAT.Servico.Envio
+{
+    /// <summary>
+    /// Escolha entre acréscimo ou desconto sobre o subtotal
+    /// </summary>
+    [Serializable()]
+    [GeneratedCode("System.Xml", "4.6.1586.0")]
+    [XmlType(IncludeInSchema = false)]
+    public enum ItemChoiceType1
+    {
+        vAcresSubtot,
+
+        vDescSubtot,
+    }
+}
