@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
-using Evvinor.Business.DFe.Xml;
 
 namespace Evvinor.SAT.Servico.Envio
 {
