@@ -29,7 +29,6 @@ static char ultimo_destinatario[32];
 static char *resposta;
 static char *logs;
 static int ultima_sessao = -1;
-static char *ultima_resposta;
 
 static void agora(char dh[15])
 {
@@ -66,7 +65,7 @@ static void registrar(const char *comando, const char *codigo)
     strcpy(logs + n, linha);
 }
 
-/* Builds the reply "sessao|codigo|..." and keeps it as the last session's reply. */
+/* Builds the reply "sessao|codigo|..."; it stays as the last session's reply until the next one. */
 static const char *responder(int sessao, const char *comando, const char *codigo, const char *formato, ...)
 {
     va_list args;
@@ -84,8 +83,6 @@ static const char *responder(int sessao, const char *comando, const char *codigo
     free(resto);
 
     registrar(comando, codigo);
-    free(ultima_resposta);
-    ultima_resposta = strdup(resposta);
     ultima_sessao = sessao;
     return resposta;
 }
@@ -256,10 +253,8 @@ const char *ConsultarNumeroSessao(int numeroSessao, const char *codigoDeAtivacao
 {
     const char *recusa = recusar(numeroSessao, "ConsultarNumeroSessao", "11", codigoDeAtivacao);
     if (recusa) return recusa;
-    if (cNumeroDeSessao != ultima_sessao || !ultima_resposta)
+    if (cNumeroDeSessao != ultima_sessao)
         return responder(numeroSessao, "ConsultarNumeroSessao", "11003", "Sessao nao existe||");
-    free(resposta);
-    resposta = strdup(ultima_resposta);
     registrar("ConsultarNumeroSessao", "11000");
     return resposta;
 }
