@@ -713,9 +713,9 @@ namespace Evvinor.SAT.Servico.Retorno
         #region 'Métodos privados'
 
         /// <summary>
-        /// Each line must have at least four pipe-separated parts, or indexing throws. Any parts
-        /// after the fourth are ignored. For example, "a|b|c|d|e" gives DataHora "a" and Mensagem
-        /// "d".
+        /// Parts missing from a line with fewer than four pipe-separated parts are left empty. Any
+        /// parts after the fourth are ignored. For example, "a|b|c|d|e" gives DataHora "a" and
+        /// Mensagem "d".
         /// </summary>
         private LogSAT Registro(string data)
         {
@@ -724,9 +724,9 @@ namespace Evvinor.SAT.Servico.Retorno
             return new LogSAT
             {
                 DataHora = campos[0],
-                Comunicacao = campos[1],
-                Tipo = campos[2],
-                Mensagem = campos[3]
+                Comunicacao = campos.Length >= 2 ? campos[1] : "",
+                Tipo = campos.Length >= 3 ? campos[2] : "",
+                Mensagem = campos.Length >= 4 ? campos[3] : ""
             };
         }
 
@@ -757,8 +757,8 @@ namespace Evvinor.SAT.Servico.Retorno
             // lines are added. Text that is not valid base64 throws FormatException.
             var DecodeFrombase64Logs = Convert.FromBase64String(retorno.Length >= 6 ? retorno[5] : "");
 
-            // The decoded bytes are read as ASCII, so any byte above 127 becomes '?'.
-            using (StringReader sr = new StringReader(Encoding.ASCII.GetString(DecodeFrombase64Logs)))
+            // The decoded bytes are read as UTF-8.
+            using (StringReader sr = new StringReader(Encoding.UTF8.GetString(DecodeFrombase64Logs)))
             {
                 string line;
                 // ReadLine accepts CR, LF or CRLF endings. A blank line still reaches Registro and

@@ -40,7 +40,7 @@ namespace Evvinor.SAT.Tests
 
             var xml = item.Serialize();
 
-            Assert.Contains("<ICMS><ICMSSN102><Orig>0</Orig><CSOSN>102</CSOSN></ICMSSN102></ICMS>", xml);
+            Assert.Contains("<ICMS><ICMSSN102><orig>0</orig><CSOSN>102</CSOSN></ICMSSN102></ICMS>", xml);
             Assert.Contains("<PIS><PISAliq><CST>01</CST><vBC>20.00</vBC><pPIS>0.0165</pPIS><vPIS>0.33</vPIS></PISAliq></PIS>", xml);
             Assert.Contains("<COFINS><COFINSAliq><CST>01</CST><vBC>20.00</vBC><pCOFINS>0.0760</pCOFINS><vCOFINS>1.52</vCOFINS></COFINSAliq></COFINS>", xml);
             Assert.DoesNotContain("PISST", xml);
@@ -53,6 +53,10 @@ namespace Evvinor.SAT.Tests
                 Assert.Equal("0.33", Assert.IsType<envCFeCFeInfCFeDetImpostoPISPISAliq>(lido.imposto.PisTax.Item).vPIS);
                 Assert.Equal("1.52", Assert.IsType<envCFeCFeInfCFeDetImpostoCOFINSCOFINSAliq>(lido.imposto.COFINS.Item).vCOFINS);
             }
+
+            var icms00 = new envCFeCFeInfCFeDetImpostoICMSICMS00 { Orig = "0", CstCode = "00", pICMS = "18.00" };
+            Assert.Contains("<orig>0</orig><CST>00</CST><pICMS>18.00</pICMS>", icms00.Serialize());
+            Assert.Equal("0", envCFeCFeInfCFeDetImpostoICMSICMS00.Deserialize(icms00.Serialize()).Orig);
         }
 
         [Fact]

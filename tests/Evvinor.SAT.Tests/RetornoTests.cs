@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Xml.Linq;
 using Evvinor.SAT.Servico.Retorno;
 using Evvinor.SAT.Utility;
@@ -72,6 +73,15 @@ namespace Evvinor.SAT.Tests
         public void ExtrairLogs_sem_logs_da_lista_vazia()
         {
             Assert.Empty(new ExtrairLogsResponse("1|15000|m||").LogsSAT);
+        }
+
+        [Fact]
+        public void ExtrairLogs_le_o_texto_em_UTF8()
+        {
+            var linha = "20261213101010|SAT|erro|Sessão não encontrada";
+            var logs = new ExtrairLogsResponse("1|15000|m|||" + Convert.ToBase64String(Encoding.UTF8.GetBytes(linha)));
+
+            Assert.Equal("Sessão não encontrada", Assert.Single(logs.LogsSAT).Mensagem);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Evvinor.SAT.Tests
 
         private const string Venda =
             "<CFe><infCFe versaoDadosEnt=\"0.07\"><dest><CNPJ>99888777000166</CNPJ></dest>" +
-            "<det nItem=\"1\"><prod><qCom>2.0000</qCom><vUnCom>10.25</vUnCom></prod></det>" +
+            "<det nItem=\"1\"><prod><xProd>Pão de queijo</xProd><qCom>2.0000</qCom><vUnCom>10.25</vUnCom></prod></det>" +
             "<det nItem=\"2\"><prod><qCom>1.5000</qCom><vUnCom>4.00</vUnCom></prod></det></infCFe></CFe>";
 
         /// <summary>

@@ -74,8 +74,8 @@ namespace Evvinor.SAT.Abstract.Servico
                 else
                 {
                     // The value must be Base64, or FormatException is thrown. Decoded bytes are
-                    // read as ASCII, so any byte above 127 becomes '?'.
-                    _ArquivoCFe = Encoding.ASCII.GetString(Convert.FromBase64String(value));
+                    // read as UTF-8, the encoding of the CFe XML.
+                    _ArquivoCFe = Encoding.UTF8.GetString(Convert.FromBase64String(value));
                 }
             }
         }

@@ -912,6 +912,7 @@ public class envCFeCFeInfCFeDetImpostoICMSICMS00 {
     private static System.Xml.Serialization.XmlSerializer serializer;
     
     /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("orig")]
     public string Orig {
         get {
             return this._orig;

@@ -10,6 +10,7 @@ namespace Evvinor.SAT.Servico.Envio
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public partial class envCFeCFeInfCFeDetImpostoICMSICMS40
     {
+        [System.Xml.Serialization.XmlElementAttribute("orig")]
         public string Orig { get; set; }
 
         public string CST { get; set; }
@@ -25,6 +26,7 @@ namespace Evvinor.SAT.Servico.Envio
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public partial class envCFeCFeInfCFeDetImpostoICMSICMSSN102
     {
+        [System.Xml.Serialization.XmlElementAttribute("orig")]
         public string Orig { get; set; }
 
         public string CSOSN { get; set; }
@@ -40,6 +42,7 @@ namespace Evvinor.SAT.Servico.Envio
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public partial class envCFeCFeInfCFeDetImpostoICMSICMSSN900
     {
+        [System.Xml.Serialization.XmlElementAttribute("orig")]
         public string Orig { get; set; }
 
         public string CSOSN { get; set; }

@@ -234,7 +234,7 @@ namespace Evvinor.SAT.Servico.Envio
             }
         }
 
-        public virtual bool ShouldSerializeenderEmit() => !string.IsNullOrEmpty(_enderEmit.Street);
+        public virtual bool ShouldSerializeenderEmit() => !string.IsNullOrEmpty(_enderEmit?.Street);
 
         public virtual bool ShouldSerializeCNPJ() => !string.IsNullOrEmpty(CNPJ);
 
