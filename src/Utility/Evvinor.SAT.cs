@@ -148,7 +148,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             // On .NET Framework, Encoding.Default is the machine's ANSI code page. Decoding below
@@ -188,7 +188,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -224,7 +224,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -311,7 +311,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -349,7 +349,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -385,7 +385,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -471,7 +471,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -509,7 +509,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -545,7 +545,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -638,7 +638,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -690,7 +690,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -779,7 +779,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
@@ -823,7 +823,7 @@ namespace Evvinor.SAT.Servico.Retorno
         /// <summary>
         /// Seriar a classe para XML
         /// </summary>
-        public new string ToXML()
+        public string ToXML()
         {
             var memoryStream = new MemoryStream();
             TextWriter writer = new StreamWriter(memoryStream, Encoding.Default);
